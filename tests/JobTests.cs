@@ -36,7 +36,7 @@ public class JobTests
 		Host.Run("MainMenuScript", "click", "200", "290", "frames", "2");
 		Assert.False(GameControl.GetInstance().VolumeOn);
 		Assert.True(AudioListener.pause);
-		menu = (MainMenuScript)Host.Run("MainMenuScript", "key", "Escape", "click", "580", "440", "key", "Escape", "click", "220", "440");
+		Host.Run("MainMenuScript", "key", "Escape", "click", "580", "440", "key", "Escape", "click", "220", "440");
 		Assert.Equal(new[] { DeveloperPage, "quit" }, Engine.Effects);
 		Assert.Equal(0, PlayerPrefs.GetInt("ad", -1));
 	}

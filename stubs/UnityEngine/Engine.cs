@@ -156,7 +156,7 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public Material material { get; set; } = new Material();
+		public Material material { get; } = new Material();
 	}
 
 	public class Material : Object
