@@ -1,10 +1,5 @@
 using System;
-using System.IO.Compression;
 using UnityEngine;
-using UnityEngine;
-using System;
-using UnityEngine;
-using System.IO.Compression;
 
 /// <summary>
 /// Immediate-mode menu. Start loads textures and builds the layout rects from the screen size.
@@ -42,7 +37,7 @@ public class MainMenuScript : MonoBehaviour
 	LTRect AboutWindowRect ;
 	LTRect LevelButton ;
 	LTRect SoundBtnRect ;
-	LTRect TileRect ;
+	LTRect TitleRect ;
 
 	LTRect PlayBtnRect ;
 	LTRect AboutBtnRect ;
@@ -86,45 +81,45 @@ public class MainMenuScript : MonoBehaviour
 			SoundOn = Resources.Load ("btnSound") as Texture;
 		SoundOff =  Resources.Load ("btnSoundPressed") as Texture;
 
-		AboutMoreAppsStyle.normal.background = Resources.Load	("moreApps")as Texture as Texture2D;
-		AboutMoreAppsStyle.hover.background =Resources.Load	("moreAppsPressed")as Texture as Texture2D;
-		AboutMoreAppsStyle.active.background = Resources.Load	("moreAppsPressed")as Texture as Texture2D;
+		AboutMoreAppsStyle.normal.background = Resources.Load	("moreApps")as Texture2D;
+		AboutMoreAppsStyle.hover.background =Resources.Load	("moreAppsPressed")as Texture2D;
+		AboutMoreAppsStyle.active.background = Resources.Load	("moreAppsPressed")as Texture2D;
 
-		BackButtonStyle.normal.background = Resources.Load	("BackOff") as Texture as Texture2D;
-		BackButtonStyle.hover.background =Resources.Load("BackOn") as Texture as Texture2D;
-		BackButtonStyle.active.background =Resources.Load("BackOn") as Texture as Texture2D;
+		BackButtonStyle.normal.background = Resources.Load	("BackOff") as Texture2D;
+		BackButtonStyle.hover.background =Resources.Load("BackOn") as Texture2D;
+		BackButtonStyle.active.background =Resources.Load("BackOn") as Texture2D;
 
-		HelpButtonStyle.normal.background = Resources.Load ("help_btn") as Texture as Texture2D;
-		HelpButtonStyle.hover.background = Resources.Load ("help_btn_hov") as Texture as Texture2D;
-		HelpButtonStyle.active.background = Resources.Load ("help_btn_hov") as Texture as Texture2D;
+		HelpButtonStyle.normal.background = Resources.Load ("help_btn") as Texture2D;
+		HelpButtonStyle.hover.background = Resources.Load ("help_btn_hov") as Texture2D;
+		HelpButtonStyle.active.background = Resources.Load ("help_btn_hov") as Texture2D;
 
-		OkButtonStyle.normal.background = Resources.Load ("ok_button") as Texture as Texture2D;
-		OkButtonStyle.hover.background = Resources.Load ("ok_button_hov") as Texture as Texture2D;
-		OkButtonStyle.active.background = Resources.Load ("ok_button_hov") as Texture as Texture2D;
-
-
-		PlayBtnStyle.normal.background = Resources.Load("btnPlay") as Texture as Texture2D;
-			PlayBtnStyle.hover.background = Resources.Load("btnPlayPressed") as Texture as Texture2D;
-			PlayBtnStyle.active.background = Resources.Load("btnPlayPressed") as Texture as Texture2D;
-
-			RateBtnStyle.normal.background = Resources.Load("btnRate") as Texture as Texture2D;
-			RateBtnStyle.hover.background = Resources.Load("btnRatePressed") as Texture as Texture2D;
-			RateBtnStyle.active.background = Resources.Load("btnRatePressed") as Texture as Texture2D;
-
-			MoreAppsStyle.normal.background = Resources.Load("moregames_btn") as Texture as Texture2D;
-			MoreAppsStyle.hover.background = Resources.Load("moregames_hov_btn") as Texture as Texture2D;
-			MoreAppsStyle.active.background = Resources.Load("moregames_hov_btn") as Texture as Texture2D;
-
-		SoundBtnStyle.normal.background = Resources.Load("btnSound") as Texture as Texture2D;
+		OkButtonStyle.normal.background = Resources.Load ("ok_button") as Texture2D;
+		OkButtonStyle.hover.background = Resources.Load ("ok_button_hov") as Texture2D;
+		OkButtonStyle.active.background = Resources.Load ("ok_button_hov") as Texture2D;
 
 
-		HelpTexture = Resources.Load("help_final") as Texture as Texture2D;
+		PlayBtnStyle.normal.background = Resources.Load("btnPlay") as Texture2D;
+			PlayBtnStyle.hover.background = Resources.Load("btnPlayPressed") as Texture2D;
+			PlayBtnStyle.active.background = Resources.Load("btnPlayPressed") as Texture2D;
+
+			RateBtnStyle.normal.background = Resources.Load("btnRate") as Texture2D;
+			RateBtnStyle.hover.background = Resources.Load("btnRatePressed") as Texture2D;
+			RateBtnStyle.active.background = Resources.Load("btnRatePressed") as Texture2D;
+
+			MoreAppsStyle.normal.background = Resources.Load("moregames_btn") as Texture2D;
+			MoreAppsStyle.hover.background = Resources.Load("moregames_hov_btn") as Texture2D;
+			MoreAppsStyle.active.background = Resources.Load("moregames_hov_btn") as Texture2D;
+
+		SoundBtnStyle.normal.background = Resources.Load("btnSound") as Texture2D;
+
+
+		HelpTexture = Resources.Load("help_final") as Texture2D;
 		AboutWindowRect = new LTRect(0,0,w,h);
 			// Both sides use the width, so the group is square; at 800x480 it sits at (48, 192)
 			// and measures 400x400.
 			LevelButton = new LTRect (0.06f*w , 0.4f*h, 0.5f*w, 0.5f*w);
 			SoundBtnRect = new LTRect (0.9f*w , 0.03f*h, 0.06f*w, 0.05f*w);
-			TileRect = new LTRect (0.47f*w,0.26f*h,0.5f*w,0.4f*h);
+			TitleRect = new LTRect (0.47f*w,0.26f*h,0.5f*w,0.4f*h);
 			// The y leaves the 0.06w button a 0.01w margin above the bottom edge, matching the
 			// left margin.
 			AboutBtnRect = new LTRect ( 0.01f*w  , h-0.07f*w,0.06f*w, 0.06f*w);
@@ -157,7 +152,7 @@ public class MainMenuScript : MonoBehaviour
 		{
 
 			PlayerPrefs.SetInt("ad",0);
-			GUI.Label(new Rect (0*w, 0*h, 1*w, 1*h),string.Empty,exit_bg );
+			GUI.Label(new Rect (0, 0, w, h),string.Empty,exit_bg );
 			if(GUI.Button(new Rect(0.16f*w, 0.86f*h,0.25f*w,0.125f*h), "",exit_yes ))
 			{
 				Application.Quit();
@@ -215,15 +210,14 @@ public class MainMenuScript : MonoBehaviour
 	public	 virtual void 	MapMenu ()
 		{
 
-			GUI.DrawTexture(TileRect.rect,TitleTex);
+			GUI.DrawTexture(TitleRect.rect,TitleTex);
 
 			float wid;
 			float hei;	
-			float alpha = 1;
 			Color temp = GUI.color;
 			// Forces full opacity so an alpha left lowered by earlier drawing does not fade the
 			// menu.
-			temp.a = alpha;
+			temp.a = 1;
 			GUI.color=temp;
 		GUI.BeginGroup(LevelButton.rect);
 			wid = LevelButton.rect.width;
@@ -247,12 +241,12 @@ public class MainMenuScript : MonoBehaviour
 			// the next GUI pass.
 			if(sound)
 			{
-				SoundBtnStyle.normal.background = SoundOn as Texture as Texture2D;
+				SoundBtnStyle.normal.background = SoundOn as Texture2D;
 				GameControl.GetInstance().VolumeOn = true;
 			}
 			else 
 			{
-				SoundBtnStyle.normal.background = SoundOff as Texture as Texture2D;
+				SoundBtnStyle.normal.background = SoundOff as Texture2D;
 				GameControl.GetInstance().VolumeOn = false;
 			}
 		if(GUI.Button ( RateBtnRect.rect, "",  SoundBtnStyle)) {
@@ -280,7 +274,7 @@ public class MainMenuScript : MonoBehaviour
 				MainGUI.normal.textColor = Color.white;
 				MainGUI.alignment = TextAnchor.MiddleCenter;
 				// The label is centred; at 800x480 it sits at (200, 200) and measures 400x80.
-				GUI.Label(new Rect (0.5f*w - 0.5f*w*0.5f, 0.5f*h - 0.1f*w*0.5f,         0.5f*w, 0.1f*w),string.Format("Loading..."),MainGUI);
+				GUI.Label(new Rect (0.5f*w - 0.5f*w*0.5f, 0.5f*h - 0.1f*w*0.5f,         0.5f*w, 0.1f*w),"Loading...",MainGUI);
 		}
 
 
