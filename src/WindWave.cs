@@ -10,10 +10,9 @@ public class WindWave : MonoBehaviour
 	public virtual void Update()
 	{
 		Vector4 vector = renderer.material.GetVector("_WaveAndDistance");
-		float w = vector.w;
 		// Offsets drift oppositely by at most 0.1×w per second; w of zero stops drift.
-		vector.x = vector.x + Time.deltaTime * 0.1f * w * UnityEngine.Random.value;
-		vector.y = vector.y - Time.deltaTime * 0.1f * w * UnityEngine.Random.value;
-		renderer.material.SetVector("_WaveAndDistance", new Vector4(vector.x, vector.y, vector.z, vector.w));
+		vector.x = vector.x + Time.deltaTime * 0.1f * vector.w * UnityEngine.Random.value;
+		vector.y = vector.y - Time.deltaTime * 0.1f * vector.w * UnityEngine.Random.value;
+		renderer.material.SetVector("_WaveAndDistance", vector);
 	}
 }

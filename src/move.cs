@@ -9,8 +9,6 @@ public class move : MonoBehaviour
 		Vector3 position = transform.position;
 		// Positive horizontal input moves the object toward negative x.
 		position.x = position.x - Input.GetAxis("Horizontal") * Time.deltaTime * speed;
-		transform.position = position;
-		position = transform.position;
 		// Vertical runs at half speed: speed 3 gives 1.5 units per second.
 		position.y = position.y + Input.GetAxis("Vertical") * Time.deltaTime * speed / 2f;
 		transform.position = position;
