@@ -1,4 +1,4 @@
-// The rules that the jobs rest on: locks, Escape going back one screen, reach.
+// The rules that the scenes rest on: locks, Escape going back one screen, reach.
 using UnityEngine;
 using Xunit;
 

@@ -1,10 +1,10 @@
-// One test a job, each through the example's scene loading and the stand-in's player loop.
+// What each script does in its scene, through the example's host and the stand-in's player loop.
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class SceneTests
 {
 	const string StorePage = "open URL https://play.google.com/store/apps/details?id=com.example.game3d";
 	const string DeveloperPage = "open URL https://play.google.com/store/apps/developer?id=Example+Developer";
@@ -95,8 +95,8 @@ public class JobTests
 	public void WindWave_drifts_the_wave_offsets()
 	{
 		var wave = Host.Run("WindWave", "frames", "10").renderer.material.GetVector("_WaveAndDistance");
-		Assert.InRange(wave.x, 0, 10 * 0.1f * 0.02f);
-		Assert.InRange(wave.y, -10 * 0.1f * 0.02f, 0);
+		Assert.InRange(wave.x, 0, 10 * 0.1f * Time.deltaTime);
+		Assert.InRange(wave.y, -10 * 0.1f * Time.deltaTime, 0);
 		Assert.Equal(new Vector4(wave.x, wave.y, 0, 1), wave);
 	}
 
