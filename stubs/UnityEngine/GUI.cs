@@ -94,14 +94,16 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		/// <summary>A texture for an image that the game ships in Resources beside the program, case ignored.</summary>
-		public static Object Load(string path)
+		// The names of the images that the game ships in Resources beside the program, read once.
+		static readonly Lazy<HashSet<string>> shipped = new Lazy<HashSet<string>>(() =>
 		{
 			var folder = Path.Combine(AppContext.BaseDirectory, "Resources");
-			if (!Directory.Exists(folder) || !Directory.GetFiles(folder).Any(f => string.Equals(Path.GetFileNameWithoutExtension(f), path, StringComparison.OrdinalIgnoreCase)))
-				return null;
-			return new Texture2D { name = path };
-		}
+			var files = Directory.Exists(folder) ? Directory.GetFiles(folder) : Array.Empty<string>();
+			return new HashSet<string>(files.Select(Path.GetFileNameWithoutExtension), StringComparer.OrdinalIgnoreCase);
+		});
+
+		/// <summary>A texture for a shipped image, case ignored.</summary>
+		public static Object Load(string path) => shipped.Value.Contains(path) ? new Texture2D { name = path } : null;
 	}
 
 	public struct Rect
